@@ -1,0 +1,7 @@
+[System.Serializable]
+public enum ETankState
+{
+	IDLE,
+	ROTATION,
+	MOVE,
+}

@@ -1,0 +1,7 @@
+[System.Serializable]
+public enum ETankType
+{
+	NORMALTANK,
+	RARETANK,
+	BARRIERSTANK,
+}
