@@ -7,6 +7,24 @@ using Xunit;
 public class JobTests
 {
 	[Fact]
+	public void Start_TheCommandLoopPlaysTheGame()
+	{
+		Play.Start();
+		string menu = Play.Run("show");
+		foreach (string label in new[] { "Start\" 574,28", "Shopping\" 552,106", "Introduction\" 530,184", "More Games\" 508,262", "Exit\" 486,340" })
+			Assert.Contains("Label \"" + label + " 170x50", menu);
+		Assert.Contains("Texture menuButton 486,340 170x50", menu);
+		Assert.Contains("Texture hp 70,20 238x18", Play.Run("click 600 50\nshow"));
+		Vector3 start = Play.Tank.position;
+		Play.Run("hold W\nframe 50\nrelease W");
+		Assert.True(Vector3.Distance(start, Play.Tank.position) > 4);
+		Assert.Contains("sound PlayOneShot fire", Play.Run("frame 30\ntap Space\nshow"));
+		Assert.Contains("sound PlayOneShot enemyFire", Play.Run("frame 1000\nshow"));
+		Assert.Equal(5, Play.Enemies.Length);
+		Assert.Empty(Engine.Errors);
+	}
+
+	[Fact]
 	public void J01_StartPicksTheLanguageAndLoadsDefaults()
 	{
 		CultureInfo before = CultureInfo.CurrentUICulture;
