@@ -118,6 +118,7 @@ namespace UnityEngine
 
 		internal void Send(string methodName, object value, bool hasValue)
 		{
+			if (destroyed) throw new InvalidOperationException("The GameObject " + name + " has been destroyed but is still being accessed.");
 			foreach (Component c in components.ToArray())
 				if (c is MonoBehaviour && c) Engine.Call(c, methodName, value, hasValue);
 		}
