@@ -236,9 +236,9 @@ namespace UnityEngine
 
 		static Rigidbody Body(Collider c)
 		{
-			for (Transform t = c.transform; t != null; t = t.parent)
-				if (t.GetComponent<Rigidbody>() != null) return t.GetComponent<Rigidbody>();
-			return null;
+			Rigidbody body = null;
+			for (Transform t = c.transform; t != null && body == null; t = t.parent) body = t.GetComponent<Rigidbody>();
+			return body;
 		}
 
 		static bool Overlap(Bounds a, Bounds b)
