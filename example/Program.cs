@@ -12,8 +12,8 @@ public static class Program
 	}
 
 	/// <summary>
-	/// frame [N]; hold KEY; release KEY; tap KEY; click X Y; type X Y TEXT; touch X Y; untouch; show.
-	/// Tap, click and type run one frame with that input; coordinates are GUI pixels, origin top-left.
+	/// frame [N]; hold KEY; release KEY; tap KEY; click X Y; type X Y TEXT; scroll X Y DY; touch X Y; untouch; show.
+	/// Tap, click, type and scroll run one frame with that input; coordinates are GUI pixels, origin top-left.
 	/// </summary>
 	public static void Run(TextReader input, TextWriter output)
 	{
@@ -46,6 +46,7 @@ public static class Program
 			case "tap": Engine.Tap(Key(words[1])); break;
 			case "click": Engine.Click(float.Parse(words[1]), float.Parse(words[2])); break;
 			case "type": Engine.Type(float.Parse(words[1]), float.Parse(words[2]), words.Length > 3 ? words[3] : ""); break;
+			case "scroll": Engine.Scroll(float.Parse(words[1]), float.Parse(words[2]), float.Parse(words[3])); break;
 			case "touch": Engine.Touch(float.Parse(words[1]), float.Parse(words[2])); break;
 			case "untouch": Engine.Untouch(); break;
 			case "show":

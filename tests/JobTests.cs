@@ -175,6 +175,9 @@ public class JobTests
 		Engine.Click(560, 237);
 		Assert.True(Player.bShowBuyWindow);
 		Assert.Equal(1, Play.Get<Player>("Player").indexOfPropsArray);
+		Play.Run("click 635 135\nscroll 400 250 300\nclick 567 295\nframe");
+		Assert.True(Play.Shows("Label \"Deceleration bomb II Price:15\" 410,230"));
+		Assert.Equal(8, Play.Get<Player>("Player").indexOfPropsArray);
 	}
 
 	[Fact]

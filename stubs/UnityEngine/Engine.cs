@@ -23,7 +23,8 @@ namespace UnityEngine
 		internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
 		internal static readonly List<string> screen = new List<string>();
 		internal static readonly List<string> sounds = new List<string>();
-		internal static Vector2? click, typedAt;
+		internal static Vector2? click, typedAt, scrollAt;
+		internal static float scrolled;
 		internal static string typed;
 		static bool running;
 		static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
@@ -110,6 +111,14 @@ namespace UnityEngine
 			Frame();
 		}
 
+		/// <summary>For one frame, the scroll view under x,y moves down by dy pixels (up when negative), as dragging its bar does.</summary>
+		public static void Scroll(float x, float y, float dy)
+		{
+			scrollAt = new Vector2(x, y);
+			scrolled = dy;
+			Frame();
+		}
+
 		public static void Frame()
 		{
 			if (!running)
@@ -170,7 +179,7 @@ namespace UnityEngine
 			Input.down.Clear();
 			Input.mouseDown = false;
 			if (Input.touch.HasValue) Input.touch = new Touch { position = Input.touch.Value.position, phase = TouchPhase.Stationary };
-			click = typedAt = null;
+			click = typedAt = scrollAt = null;
 			Time.time += Time.deltaTime;
 		}
 

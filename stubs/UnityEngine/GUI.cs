@@ -1,6 +1,7 @@
 // Stand-in for Unity's immediate-mode GUI (not Unity): nothing is rendered; each call is recorded as
 // a screen line, groups, scroll views and windows offset and clip what they hold, a click goes to
-// the first Button that holds it and typed text to the TextField under it.
+// the first Button that holds it, typed text to the TextField under it and a scroll to the scroll view
+// under it.
 using System;
 using System.Collections.Generic;
 
@@ -90,6 +91,11 @@ namespace UnityEngine
 		public static Vector2 BeginScrollView(Rect position, Vector2 scrollPosition, Rect viewRect)
 		{
 			Rect a = Absolute(position);
+			if (Holds(position, Engine.scrollAt))
+			{
+				scrollPosition.y = Math.Max(0, Math.Min(scrollPosition.y + Engine.scrolled, viewRect.height - position.height));
+				Engine.scrollAt = null;
+			}
 			Enter(a);
 			area = new Rect(a.x - scrollPosition.x, a.y - scrollPosition.y, a.width, a.height);
 			return scrollPosition;
