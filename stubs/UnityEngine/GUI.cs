@@ -55,6 +55,14 @@ namespace UnityEngine
 
 		static bool Holds(Rect r, Vector2? point) { return point.HasValue && Absolute(r).Contains(point.Value) && clip.Contains(point.Value); }
 
+		// True once, for the first control that holds the point: the input is used up.
+		static bool Take(Rect r, ref Vector2? point)
+		{
+			if (!Holds(r, point)) return false;
+			point = null;
+			return true;
+		}
+
 		public static void Label(Rect position, string text) { Record("Label", Quote(text), position); }
 		public static void Label(Rect position, string text, GUIStyle style) { Label(position, text); }
 
@@ -64,9 +72,7 @@ namespace UnityEngine
 		public static bool Button(Rect position, string text)
 		{
 			Record("Button", Quote(text), position);
-			if (!Holds(position, Engine.click)) return false;
-			Engine.click = null;
-			return true;
+			return Take(position, ref Engine.click);
 		}
 
 		public static bool Button(Rect position, string text, GUIStyle style) { return Button(position, text); }
@@ -75,11 +81,7 @@ namespace UnityEngine
 
 		public static string TextField(Rect position, string text, int maxLength)
 		{
-			if (Holds(position, Engine.typedAt))
-			{
-				text = Engine.typed;
-				Engine.typedAt = null;
-			}
+			if (Take(position, ref Engine.typedAt)) text = Engine.typed;
 			if (text != null && text.Length > maxLength) text = text.Substring(0, maxLength);
 			Record("TextField", Quote(text), position);
 			return text;
@@ -91,11 +93,8 @@ namespace UnityEngine
 		public static Vector2 BeginScrollView(Rect position, Vector2 scrollPosition, Rect viewRect)
 		{
 			Rect a = Absolute(position);
-			if (Holds(position, Engine.scrollAt))
-			{
+			if (Take(position, ref Engine.scrollAt))
 				scrollPosition.y = Math.Max(0, Math.Min(scrollPosition.y + Engine.scrolled, viewRect.height - position.height));
-				Engine.scrollAt = null;
-			}
 			Enter(a);
 			area = new Rect(a.x - scrollPosition.x, a.y - scrollPosition.y, a.width, a.height);
 			return scrollPosition;
