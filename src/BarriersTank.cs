@@ -27,6 +27,8 @@ public class BarriersTank : MonoBehaviour
 		//坦克当前的状态
 		private float startMoveTime = 0.0f;
 		//开始移动的时间
+		private bool bKilled;
+		//the kill has been counted
 		// Use this for initialization
 
 		public virtual void Awake ()
@@ -49,7 +51,8 @@ public class BarriersTank : MonoBehaviour
 
 		public virtual void ApplyDamage (float attackForce)
 		{
-				if (enemyTank.lifeValue <= 0) {
+				if (enemyTank.lifeValue <= 0 && !bKilled) {
+						bKilled = true;
 						Destroy (gameObject);
 						Game.killedTanksCount++;
 						if (Game.killedTanksCount >= Game.totalTanksOneLevel) {
@@ -136,8 +139,8 @@ public class BarriersTank : MonoBehaviour
 						cloneBullet.attackForce = enemyTank.attackForce;
 						Rigidbody rigidbody = (Rigidbody)cloneBullet.GetComponent ("Rigidbody");
 						rigidbody.velocity = transform.TransformDirection (Vector3.forward * 100);
+						nextFireTime = Time.time + fireRate;
 				}
-				nextFireTime = Time.time + fireRate;
 				
 		}
 

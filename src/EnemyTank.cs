@@ -32,6 +32,8 @@ public class EnemyTank : MonoBehaviour
 		//坦克当前的状态
 		private float startMoveTime = 0.0f;
 		//开始移动的时间
+		private bool bKilled;
+		//the kill has been counted
 		public AudioClip hitClip;
 		public AudioClip explosionClip;
 		public float npcHeight;
@@ -108,7 +110,8 @@ public class EnemyTank : MonoBehaviour
 				if (enemyTank.lifeValue > 0) {
 						NotificationCenter.DefaultCenter ().PostNotification (this, "hitEnemy");
 				}
-				if (enemyTank.lifeValue <= 0) {
+				if (enemyTank.lifeValue <= 0 && !bKilled) {
+						bKilled = true;
 						NotificationCenter.DefaultCenter ().PostNotification (this, "explosionEnemy");
 						Game.killedTanksCount++;
 						LeaveProps ();
@@ -148,7 +151,8 @@ public class EnemyTank : MonoBehaviour
 				if (enemyTank.lifeValue > 0) {
 						NotificationCenter.DefaultCenter ().PostNotification (this, "hitEnemy");
 				}
-				if (enemyTank.lifeValue <= 0) {
+				if (enemyTank.lifeValue <= 0 && !bKilled) {
+						bKilled = true;
 						NotificationCenter.DefaultCenter ().PostNotification (this, "explosionEnemy");
 						Game.killedTanksCount++;
 						LeaveProps ();
@@ -183,7 +187,8 @@ public class EnemyTank : MonoBehaviour
 				if (enemyTank.lifeValue > 0) {
 						NotificationCenter.DefaultCenter ().PostNotification (this, "hitEnemy");
 				}
-				if (enemyTank.lifeValue <= 0) {
+				if (enemyTank.lifeValue <= 0 && !bKilled) {
+						bKilled = true;
 						NotificationCenter.DefaultCenter ().PostNotification (this, "explosionEnemy");
 						Game.killedTanksCount++;
 						LeaveProps ();
@@ -296,8 +301,8 @@ public class EnemyTank : MonoBehaviour
 						rigidbody.velocity = transform.TransformDirection (Vector3.forward * 50);
 						cloneBullet.bulletFrom = BulletFrom.ENEMY;
 						audio.PlayOneShot (fireClip);
+						nextFireTime = Time.time + fireRate;
 				}
-				nextFireTime = Time.time + fireRate;
 				
 		}
 

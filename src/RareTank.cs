@@ -48,6 +48,11 @@ public class RareTank : MonoBehaviour
 
 	private float startMoveTime;
 
+	/// <summary>
+	/// Set by the first kill, so that later hits before the destroy count no second kill.
+	/// </summary>
+	private bool bKilled;
+
 	public virtual void Awake()
 	{
 		// Needs an object tagged Player when this tank wakes; the transform is cached and followed
@@ -82,8 +87,9 @@ public class RareTank : MonoBehaviour
 		{
 			enemyTank.lifeValue -= attackForce * 25 / enemyTank.defense;
 		}
-		if (enemyTank.lifeValue <= 0f)
+		if (enemyTank.lifeValue <= 0f && !bKilled)
 		{
+			bKilled = true;
 			UnityEngine.Object.Destroy(gameObject);
 			Game.killedTanksCount++;
 			if (Game.killedTanksCount >= Game.totalTanksOneLevel)
@@ -221,8 +227,8 @@ public class RareTank : MonoBehaviour
 			Rigidbody component = (Rigidbody)bullet.GetComponent("Rigidbody");
 			// Sets a speed of 100 units per second along the tank's forward direction.
 			component.velocity = transform.TransformDirection(Vector3.forward * 100);
+			nextFireTime = Time.time + fireRate;
 		}
-		nextFireTime = Time.time + fireRate;
 	}
 
 	public virtual void MakeMoveDirection()

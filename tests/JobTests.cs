@@ -301,6 +301,8 @@ public class JobTests
 		Game.curLevel = 3;
 		EnemyTank enemy = Play.MakeTank(ETankType.NORMALTANK, new Vector3(50, 0, 50));
 		Assert.Equal(new[] { 120f, 115f, 115f }, new[] { enemy.enemyTank.attackForce, enemy.enemyTank.lifeValue, enemy.enemyTank.defense });
+		Game.bGamePause = true;
+		Assert.Equal(3, Play.Shots(enemy.ShootOne, 105));
 	}
 
 	[Fact]
@@ -311,6 +313,7 @@ public class JobTests
 		Engine.Frame();
 		rare.enemyTank.lifeValue = 1;
 		Game.killedTanksCount = 11;
+		Play.Shell(rare.transform.position, BulletFrom.PLAYER, Game.normalBullet);
 		Play.Shell(rare.transform.position, BulletFrom.PLAYER, Game.normalBullet);
 		Engine.Frame();
 		Engine.Frame();
@@ -447,6 +450,9 @@ public class JobTests
 		Assert.NotEqual(rareStart, rare.transform.position);
 		Assert.NotEqual(barriersStart, barriers.transform.position);
 		Assert.True(GameObject.Find("Shell(Clone)") != null || Game.playerTank.lifeValue < 100);
+		rare.fireRate = 1;
+		Assert.Equal(3, Play.Shots(rare.ShootOne, 105));
+		Assert.InRange(Play.Shots(barriers.ShootOne, 105), 2, 3);
 		rare.enemyTank.lifeValue = 100;
 		rare.ApplyDamage(10);
 		Assert.Equal(95f, rare.enemyTank.lifeValue);
@@ -455,7 +461,9 @@ public class JobTests
 		barriers.enemyTank.lifeValue = 0;
 		Game.killedTanksCount = 10;
 		barriers.ApplyDamage(5);
+		barriers.ApplyDamage(5);
 		Assert.Equal(11, Game.killedTanksCount);
+		rare.ApplyDamage(1000);
 		rare.ApplyDamage(1000);
 		Assert.Equal(0, Game.killedTanksCount);
 		Engine.Frame();

@@ -96,6 +96,21 @@ static class Play
 		return shell;
 	}
 
+	// Shells a tank makes when its ShootOne runs every frame, as it does while the tank stays aimed.
+	public static int Shots(Action shootOne, int frames)
+	{
+		GameObject shell;
+		while ((shell = GameObject.Find("Shell(Clone)")) != null) shell.name = "old shell";
+		int shots = 0;
+		for (int i = 0; i < frames; i++)
+		{
+			shootOne();
+			if ((shell = GameObject.Find("Shell(Clone)")) != null) { shots++; shell.name = "counted shell"; }
+			Engine.Frame();
+		}
+		return shots;
+	}
+
 	public static EnemyTank MakeTank(ETankType type, Vector3 at)
 	{
 		GameObject spot = new GameObject("spot");

@@ -167,6 +167,22 @@ public class RuleTests
 	}
 
 	[Fact]
+	public void ADeadTankCountsOneKillHoweverOftenItIsHit()
+	{
+		Play.Begin();
+		Play.Calm();
+		Game.bGamePause = true;
+		foreach (System.Action<EnemyTank> hit in new System.Action<EnemyTank>[] { t => t.ApplyDamageDefense(-0.15f), t => t.ApplyDamageMoveSpeed(-0.25f) })
+		{
+			EnemyTank tank = Play.MakeTank(ETankType.NORMALTANK, new Vector3(100, 0, 200));
+			int killed = Game.killedTanksCount;
+			hit(tank);
+			hit(tank);
+			Assert.Equal(killed + 1, Game.killedTanksCount);
+		}
+	}
+
+	[Fact]
 	public void PausedEnemiesNeitherMoveNorShoot()
 	{
 		Play.Start();
