@@ -51,18 +51,20 @@ public class EnemyManager : MonoBehaviour
 				//进行随机一个可以用的点出来
 				GameObject[] enemyTanks;
 				enemyTanks = GameObject.FindGameObjectsWithTag ("EnemyTank");
-				GameObject makeTankPoint;
-				for (; ; ) {
-						int index = Random.Range (0, enemyPoints.Length - 1);
+				player = GameObject.FindGameObjectWithTag ("Player");
+				//从随机的一个点开始依次查找；都不可用时就用这个随机点
+				int firstIndex = Random.Range (0, enemyPoints.Length);
+				GameObject makeTankPoint = enemyPoints [firstIndex];
+				for (int tried = 0; tried < enemyPoints.Length; tried++) {
+						int index = (firstIndex + tried) % enemyPoints.Length;
 						int enemyTankIndex;
 						for (enemyTankIndex = 0; enemyTankIndex < enemyTanks.Length; enemyTankIndex++) {
-								player = GameObject.FindGameObjectWithTag ("Player");
 								if (Vector3.Distance (enemyPoints [index].transform.position, enemyTanks [enemyTankIndex].transform.position) < 5 || Vector3.Distance (enemyPoints [index].transform.position, player.transform.position) < 5) {
 										break;
 								}
 				
 						}
-						if (enemyTankIndex == enemyTanks.Length) {
+						if (enemyTankIndex == enemyTanks.Length && Vector3.Distance (enemyPoints [index].transform.position, player.transform.position) >= 5) {
 								makeTankPoint = enemyPoints [index];
 								break;
 						}

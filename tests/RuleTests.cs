@@ -167,6 +167,21 @@ public class RuleTests
 	}
 
 	[Fact]
+	public void TanksSpawnOnAnyFreePointAndNeverHang()
+	{
+		Play.Begin();
+		Play.Calm();
+		GameObject[] points = GameObject.FindGameObjectsWithTag("EnemyPoint");
+		Play.Tank.position = points[3].transform.position;
+		GameObject[] chosen = Enumerable.Range(0, 300).Select(_ => EnemyManager.GetMakeTankPoint()).Distinct().ToArray();
+		Assert.Equal(points.Where(p => p != points[3]).OrderBy(p => p.name), chosen.OrderBy(p => p.name));
+		foreach (GameObject point in points) Play.MakeTank(ETankType.NORMALTANK, point.transform.position);
+		System.Threading.Tasks.Task<GameObject> pick = System.Threading.Tasks.Task.Run(EnemyManager.GetMakeTankPoint);
+		Assert.True(pick.Wait(5000));
+		Assert.Contains(pick.Result, points);
+	}
+
+	[Fact]
 	public void ADeadTankCountsOneKillHoweverOftenItIsHit()
 	{
 		Play.Begin();
