@@ -119,8 +119,8 @@ public class PlayerTank : MonoBehaviour
 			bMoveForword = false;
 			bRotate = false;
 		}
-		// The joystick block runs after the keyboard block, and both translate the tank. Its flag
-		// values are the ones the sound coroutine sees this frame. A stick axis counts only beyond
+		// The joystick block runs after the keyboard block, and both translate the tank. A centred
+		// stick clears the flags only when no key moved the tank. A stick axis counts only beyond
 		// ±0.5.
 		Vector2 position = LeftJoystickScript.position;
 		if (position.y > 0.5f)
@@ -163,7 +163,7 @@ public class PlayerTank : MonoBehaviour
 			bMoveForword = false;
 			bRotate = true;
 		}
-		else
+		else if (!bMoveForword && !bRotate)
 		{
 			moveWSAD = MOVEWSAD.MOVENONE;
 			bMoveForword = false;

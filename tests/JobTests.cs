@@ -225,8 +225,10 @@ public class JobTests
 		Vector3 start = tank.position;
 		Play.Run("hold W\nframe 50\nrelease W");
 		Assert.Equal(5f, Vector3.Distance(start, tank.position), 1);
+		Assert.Contains("Play travel", Engine.TakeSounds());
 		Play.Run("hold D\nframe 50\nrelease D");
 		Assert.Equal(20f, tank.eulerAngles.y, 0);
+		Assert.Contains("Play rotate", Engine.TakeSounds());
 		start = tank.position;
 		Play.Run("touch 144 260\nframe 50\nuntouch");
 		Assert.Equal(5f, Vector3.Distance(start, tank.position), 1);
