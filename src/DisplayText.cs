@@ -37,7 +37,7 @@ public class DisplayText : MonoBehaviour
 				for (i=0; i<numFields; i++) {
 						GUI.Label (new Rect (fieldsPositions [i].x, fieldsPositions [i].y, 100, 40), fields [i], textGuiStyle);
 				}
-				GUI.Label (new Rect (fieldsPositions [0].x+120, fieldsPositions [0].y, 100, 40), playerTK.attackForce.ToString ());
+				GUI.Label (new Rect (fieldsPositions [0].x+120, fieldsPositions [0].y, 100, 40), playerTK.lifeValue.ToString ());
 				if (GUI.Button (new Rect (fieldsPositions [0].x+120+120, fieldsPositions [0].y, 100, 40), "升级")) {
 					
 				}

@@ -893,7 +893,7 @@ public class Game : MonoBehaviour
 		slowDownBullet1.attackForce = -0.25f;
 		slowDownBullet1.count = 60f;
 		slowDownBullet1.desc = GameData.T_JSDIDesc;
-		slowDownBullet1.propsType = PropsType.SLOWDOWNBULLET2;
+		slowDownBullet1.propsType = PropsType.SLOWDOWNBULLET1;
 		slowDownBullet2.name = GameData.T_JSDII;
 		slowDownBullet2.price = 15;
 		slowDownBullet2.attackForce = -0.5f;

@@ -235,7 +235,7 @@ public class GameData : MonoBehaviour {
         T_ForceDesc="每个钻石提高攻击力0.3点";
         T_ShootTimeDesc="每个钻石降低发射时间0.002点";
         T_MoveSpeedDesc="每个钻石提高移动速度0.005点";
-        T_DefenseDesc="每个钻石提高移动速度0.005点";
+        T_DefenseDesc="每个钻石提高防御力0.1点";
         T_Update="升级";
         T_UpdateSuccess="升级成功";
         T_ShootTimeMin="发射间隔已经到达了最小值,不能再升级";
@@ -268,9 +268,9 @@ public class GameData : MonoBehaviour {
         T_CJDIIDesc="Description: Mortal Strike ordinary tanks, BOSS tank less 20% blood";
         T_CJDIII="Penetrators III";
         T_CJDIIIDesc="Description: Mortal Strike ordinary tanks, BOSS tank less 25% blood";
-        T_FSDI="; Corrosion bomb I";
+        T_FSDI="Corrosion bomb I";
         T_FSDIDesc="Description:Lethal blow to the ordinary tank and  BOSS class tanks compulsory deduction of 15% defense";
-        T_FSDII=" Corrosion bomb II";
+        T_FSDII="Corrosion bomb II";
         T_FSDIIDesc="Description:Lethal blow to the ordinary tank and  BOSS class tanks compulsory deduction of 20% defense";
         T_FSDIII="Corrosion bomb III";
         T_FSDIIIDesc="Description:Lethal blow to the ordinary tank and  BOSS class tanks compulsory deduction of 25% defense";
@@ -332,7 +332,7 @@ public class GameData : MonoBehaviour {
         T_ForceDesc="Each diamond is 0.3 point increase attack power";
         T_ShootTimeDesc="Reduce ShootTime of 0.002 points for each diamond";
         T_MoveSpeedDesc="Each diamond is increased movement speed 0.005";
-        T_DefenseDesc="Each diamond is increased  Defense 0.005";
+        T_DefenseDesc="Each diamond is increased  Defense 0.1";
         T_Update="Upgrade";
         T_UpdateSuccess="Successfully Upgrade";
         T_ShootTimeMin="Firing interval has reached the minimum, can not upgrade";

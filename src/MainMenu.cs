@@ -79,8 +79,8 @@ public class MainMenu : MonoBehaviour
 		this.startRect.y = this.startRect.y * this.ScaleY;
 		this.startRect.width = (float)this.startTexture.width * this.ScaleX;
 		this.startRect.height = (float)this.startTexture.height * this.ScaleY;
-		this.V *= this.ScaleX;
-		this.L *= this.ScaleY;
+		this.V *= this.ScaleY;
+		this.L *= this.ScaleX;
 		this.playerPropertiesRect.width = (float)this.playerPropertiesTexture.width * this.ScaleX;
 		this.playerPropertiesRect.height = (float)this.playerPropertiesTexture.height * this.ScaleY;
 		this.playerPropertiesRect.x = (float)Screen.width / 2f - this.playerPropertiesRect.width / 2f;

@@ -1228,7 +1228,7 @@ public class Player : MonoBehaviour {
 										if (playerTmp.attackSpeed - consumedDiamondTmp*Game.diamondPerAttackSpeed >= Game.minAttackSpeed) {
 											// 钻石足够
 										} else {
-											consumedDiamondTmp = (int)((playerTmp.attackSpeed - Game.minAttackSpeed) / Game.diamondPerAttackSpeed + 1);
+											consumedDiamondTmp = (int)((playerTmp.attackSpeed - Game.minAttackSpeed) / Game.diamondPerAttackSpeed);
 										}
 										
 										if (consumedDiamondTmp > 0) {
@@ -1251,7 +1251,7 @@ public class Player : MonoBehaviour {
 										if (playerTmp.MoveSpeed + consumedDiamondTmp * Game.diamondPerMoveSpeed <= Game.maxMoveSpeed) {
 											// 钻石足够消费
 										} else {
-											consumedDiamondTmp = (int) ((Game.maxMoveSpeed - playerTmp.MoveSpeed)/Game.diamondPerMoveSpeed + 1);
+											consumedDiamondTmp = (int) ((Game.maxMoveSpeed - playerTmp.MoveSpeed)/Game.diamondPerMoveSpeed);
 										}
 										
 										if (consumedDiamondTmp > 0) {

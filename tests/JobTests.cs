@@ -520,7 +520,7 @@ public class JobTests
 		DisplayText display = new GameObject("DisplayText").AddComponent<DisplayText>();
 		Assert.Equal(140f, display.playerTK.attackForce);
 		Engine.Frame();
-		Assert.True(Play.Shows("Label \"140\" 140,0"));
+		Assert.True(Play.Shows("Label \"100\" 140,0"));
 		Assert.True(Play.Shows("Window \"测试视窗\""));
 		Assert.Contains("Got a click", Play.Printed(() => Engine.Click(40, 45)));
 		Engine.Click(600, 50);

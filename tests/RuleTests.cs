@@ -47,20 +47,20 @@ public class RuleTests
 		Game.playerTank.attackSpeed = Game.minAttackSpeed;
 		Upgrade(1, "10");
 		Assert.Equal(GameData.T_ShootTimeMin, player.message);
-		Game.playerTank.attackSpeed = 0.32f;
+		Game.playerTank.attackSpeed = 0.321f;
 		Upgrade(1, "50");
-		Assert.InRange(Game.playerTank.attackSpeed, 0.297f, 0.3001f);
-		Assert.InRange(Game.playerTank.diamond, 89f, 90f);
+		Assert.Equal(0.301f, Game.playerTank.attackSpeed, 4);
+		Assert.Equal(90f, Game.playerTank.diamond);
 
 		Game.playerTank.diamond = 100;
 		Game.playerTank.MoveSpeed = Game.maxMoveSpeed;
 		Upgrade(2, "10");
 		Assert.Equal(GameData.T_MoveSpeedMax, player.message);
-		Game.playerTank.MoveSpeed = 14.9f;
+		Game.playerTank.MoveSpeed = 14.897f;
 		Upgrade(2, "100");
-		Assert.InRange(Game.playerTank.MoveSpeed, 15f, 15.006f);
-		Assert.InRange(Game.playerTank.diamond, 79f, 80f);
-		Assert.Contains("MoveSpeed\tfloat\t15", Play.SavedFile());
+		Assert.Equal(14.997f, Game.playerTank.MoveSpeed, 4);
+		Assert.Equal(80f, Game.playerTank.diamond);
+		Assert.Contains("MoveSpeed\tfloat\t14.99", Play.SavedFile());
 
 		Upgrade(3, "10");
 		Assert.Equal(101f, Game.playerTank.defense, 3);
