@@ -59,7 +59,7 @@ public class EnemyManager : MonoBehaviour
 						int index = (firstIndex + tried) % enemyPoints.Length;
 						int enemyTankIndex;
 						for (enemyTankIndex = 0; enemyTankIndex < enemyTanks.Length; enemyTankIndex++) {
-								if (Vector3.Distance (enemyPoints [index].transform.position, enemyTanks [enemyTankIndex].transform.position) < 5 || Vector3.Distance (enemyPoints [index].transform.position, player.transform.position) < 5) {
+								if (Vector3.Distance (enemyPoints [index].transform.position, enemyTanks [enemyTankIndex].transform.position) < 5) {
 										break;
 								}
 				
