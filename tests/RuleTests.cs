@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Threading.Tasks;
 using UnityEngine;
 using Xunit;
 
@@ -167,7 +168,7 @@ public class RuleTests
 	}
 
 	[Fact]
-	public void TanksSpawnOnAnyFreePointAndNeverHang()
+	public async Task TanksSpawnOnAnyFreePointAndNeverHang()
 	{
 		Play.Begin();
 		Play.Calm();
@@ -176,9 +177,9 @@ public class RuleTests
 		GameObject[] chosen = Enumerable.Range(0, 300).Select(_ => EnemyManager.GetMakeTankPoint()).Distinct().ToArray();
 		Assert.Equal(points.Where(p => p != points[3]).OrderBy(p => p.name), chosen.OrderBy(p => p.name));
 		foreach (GameObject point in points) Play.MakeTank(ETankType.NORMALTANK, point.transform.position);
-		System.Threading.Tasks.Task<GameObject> pick = System.Threading.Tasks.Task.Run(EnemyManager.GetMakeTankPoint);
-		Assert.True(pick.Wait(5000));
-		Assert.Contains(pick.Result, points);
+		Task<GameObject> pick = Task.Run(EnemyManager.GetMakeTankPoint);
+		Assert.Same(pick, await Task.WhenAny(pick, Task.Delay(5000)));
+		Assert.Contains(await pick, points);
 	}
 
 	[Fact]
