@@ -289,7 +289,7 @@ public class Game : MonoBehaviour
 	public virtual void OnGUI()
 	{
 		GUI.skin = playerJS.mySkin;
-		if (bShowMsg && !MessageAlert.k(msgRect, msgStr, middleCenterStyleWhite))
+		if (bShowMsg && !MessageAlert.Show(msgRect, msgStr, middleCenterStyleWhite))
 		{
 			bShowMsg = false;
 		}

@@ -25,7 +25,7 @@ public class MessageAlert : MonoBehaviour
 	/// and clears startTime, so the next call opens a fresh two-second window. All callers share
 	/// that one timer.
 	/// </summary>
-	public static bool k(Rect rect, string str, GUIStyle guiStyle)
+	public static bool Show(Rect rect, string str, GUIStyle guiStyle)
 	{
 		if (startTime == 0f)
 		{

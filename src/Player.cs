@@ -873,7 +873,7 @@ public class Player : MonoBehaviour {
 			bBuyButtonPressed = true;
 		}
 		
-		if (bBuyButtonPressed ==true && !MessageAlert.k(buyMessageLabel, message, leftMiddleStyleRed)) {
+		if (bBuyButtonPressed ==true && !MessageAlert.Show(buyMessageLabel, message, leftMiddleStyleRed)) {
 			bBuyButtonPressed = false;
 		}
 					
@@ -1294,7 +1294,7 @@ public class Player : MonoBehaviour {
 				bBuyButtonPressed = true;
 			}
 			
-			if (bBuyButtonPressed ==true && !MessageAlert.k(playerUpgradeResultMsgRect, message, leftMiddleStyle)) {
+			if (bBuyButtonPressed ==true && !MessageAlert.Show(playerUpgradeResultMsgRect, message, leftMiddleStyle)) {
 				bBuyButtonPressed = false;
 			}
 		}

@@ -542,10 +542,10 @@ public class JobTests
 		Assert.Equal(0.25f, timer.timerPerct);
 		Play.Start();
 		GUIStyle style = new GUIStyle();
-		Assert.True(MessageAlert.k(new Rect(1, 2, 3, 4), "hello", style) || MessageAlert.k(new Rect(1, 2, 3, 4), "hello", style));
+		Assert.True(MessageAlert.Show(new Rect(1, 2, 3, 4), "hello", style) || MessageAlert.Show(new Rect(1, 2, 3, 4), "hello", style));
 		Assert.Contains("Label \"hello\" 1,2 3x4", Engine.Screen);
 		Play.Frames(101);
-		Assert.False(MessageAlert.k(new Rect(1, 2, 3, 4), "hello", style));
-		Assert.True(MessageAlert.k(new Rect(1, 2, 3, 4), "hello", style));
+		Assert.False(MessageAlert.Show(new Rect(1, 2, 3, 4), "hello", style));
+		Assert.True(MessageAlert.Show(new Rect(1, 2, 3, 4), "hello", style));
 	}
 }
