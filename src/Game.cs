@@ -192,8 +192,7 @@ public class Game : MonoBehaviour
 			if (!bShowLevelFailWindow)
 			{
 				lossPropertyIndex = UnityEngine.Random.Range(1, 5);
-				float num = lossPropertyIndex;
-				if (num == 1f)
+				if (lossPropertyIndex == 1f)
 				{
 					playerTank.attackForce = playerTank.attackForce - playerTank.attackForce * 0.1f;
 					if (!(playerTank.attackForce >= 0f))
@@ -201,7 +200,7 @@ public class Game : MonoBehaviour
 						playerTank.attackForce = 0f;
 					}
 				}
-				else if (num == 2f)
+				else if (lossPropertyIndex == 2f)
 				{
 					playerTank.attackSpeed = playerTank.attackSpeed + playerTank.attackSpeed * 0.1f;
 					if (!(playerTank.attackSpeed <= maxAttackSpeed))
@@ -213,7 +212,7 @@ public class Game : MonoBehaviour
 						playerTank.attackSpeed = minAttackSpeed;
 					}
 				}
-				else if (num == 3f)
+				else if (lossPropertyIndex == 3f)
 				{
 					playerTank.MoveSpeed = playerTank.MoveSpeed - playerTank.MoveSpeed * 0.1f;
 					if (!(playerTank.MoveSpeed <= maxMoveSpeed))
@@ -225,7 +224,7 @@ public class Game : MonoBehaviour
 						playerTank.MoveSpeed = minMoveSpeed;
 					}
 				}
-				else if (num == 4f)
+				else if (lossPropertyIndex == 4f)
 				{
 					playerTank.defense = playerTank.defense - playerTank.defense * 0.1f;
 					if (!(playerTank.defense >= 0f))
@@ -242,8 +241,7 @@ public class Game : MonoBehaviour
 	
 	public virtual EnemyTank MakeEnemyTank(GameObject enemyPoint)
 	{
-		EnemyTank result = null;
-		result = (EnemyTank)MonoBehaviour.Instantiate(enemyTank, enemyPoint.transform.position, Quaternion.identity);
+		EnemyTank result = (EnemyTank)MonoBehaviour.Instantiate(enemyTank, enemyPoint.transform.position, Quaternion.identity);
 		result.enemyTank.attackForce = 60f + 20f * curLevel;
 		result.enemyTank.lifeValue = 100f + 5f * curLevel;
 		result.enemyTank.defense = 40f + 25f * curLevel;
@@ -256,8 +254,7 @@ public class Game : MonoBehaviour
 	
 	public virtual EnemyTank MakeBarriersTank(GameObject enemyPoint)
 	{
-		EnemyTank result = null;
-		result = (EnemyTank)MonoBehaviour.Instantiate(barriersTank, enemyPoint.transform.position, Quaternion.identity);
+		EnemyTank result = (EnemyTank)MonoBehaviour.Instantiate(barriersTank, enemyPoint.transform.position, Quaternion.identity);
 		result.enemyTank.attackForce = (60f + 20f * curLevel) * 1.5f;
 		result.enemyTank.lifeValue = (100f + 5f * curLevel) * 1.5f;
 		result.enemyTank.defense = (100f + 25f * curLevel) * 1.5f;
@@ -272,8 +269,7 @@ public class Game : MonoBehaviour
 	
 	public virtual EnemyTank MakeRareTank(GameObject enemyPoint)
 	{
-		EnemyTank result = null;
-		result = (EnemyTank)MonoBehaviour.Instantiate(rareTank, enemyPoint.transform.position, Quaternion.identity);
+		EnemyTank result = (EnemyTank)MonoBehaviour.Instantiate(rareTank, enemyPoint.transform.position, Quaternion.identity);
 		result.enemyTank.attackForce = (60f + 30f * curLevel) * 1.2f;
 		result.enemyTank.lifeValue = (100f + 5f * curLevel) * 1.2f;
 		result.enemyTank.defense = (100f + 25f * curLevel) * 1.2f;
@@ -317,8 +313,7 @@ public class Game : MonoBehaviour
 		GUI.BeginGroup(passFailRect);
 		GUI.DrawTexture(new Rect(0f, 0f, passFailRect.width, passFailRect.height), passFailRectTexture);
 		GUI.DrawTexture(failIconRect, successIconTexture);
-		string text = null;
-		text = GameData.T_SuccessMsg1 + (curLevel - 1f) + GameData.T_SuccessMsg2;
+		string text = GameData.T_SuccessMsg1 + (curLevel - 1f) + GameData.T_SuccessMsg2;
 		GUI.Label(passFailMsgRect, text, playerJS.mystyle);
 		if (GUI.Button(passFailButtonRect, GameData.T_NextLevel))
 		{
@@ -358,20 +353,19 @@ public class Game : MonoBehaviour
 			Replay();
 		}
 		string text = GameData.T_Fail1 + curLevel + GameData.T_Fail2;
-		float num = lossPropertyIndex;
-		if (num == 1f)
+		if (lossPropertyIndex == 1f)
 		{
 			text = text + GameData.T_GJLDown;
 		}
-		else if (num == 2f)
+		else if (lossPropertyIndex == 2f)
 		{
 			text = text + GameData.T_ShootTimeUp;
 		}
-		else if (num == 3f)
+		else if (lossPropertyIndex == 3f)
 		{
 			text = text + GameData.T_MoveSpeedDown;
 		}
-		else if (num == 4f)
+		else if (lossPropertyIndex == 4f)
 		{
 			text = text + GameData.T_FYLDown;
 		}
@@ -416,53 +410,41 @@ public class Game : MonoBehaviour
 	
 	public virtual void MakeArmorBulletProp(Notification notification)
 	{
-		object sender = notification.sender;
-		if (!(sender is Component))
-		{
-			sender = RuntimeServices.Coerce(sender, typeof(Component));
-		}
-		Component component = (Component)sender;
-		ArmorBulletProp armorBulletProp = null;
-		armorBulletProp = (ArmorBulletProp)MonoBehaviour.Instantiate(this.armorBulletProp, component.transform.position, Quaternion.identity);
+		Component component = (Component)notification.sender;
+		MonoBehaviour.Instantiate(armorBulletProp, component.transform.position, Quaternion.identity);
 	}
 	
 	public virtual void MakeDiamond(Notification notification)
 	{
-		object sender = notification.sender;
-		if (!(sender is Component))
-		{
-			sender = RuntimeServices.Coerce(sender, typeof(Component));
-		}
-		Component component = (Component)sender;
-		Diamond diamond = null;
-		diamond = (Diamond)MonoBehaviour.Instantiate(this.diamond, component.transform.position, Quaternion.identity);
+		Component component = (Component)notification.sender;
+		Diamond diamond = (Diamond)MonoBehaviour.Instantiate(this.diamond, component.transform.position, Quaternion.identity);
 		diamond.count = RuntimeServices.UnboxInt32(notification.data);
 	}
 	
 	public virtual void AddDimand(Notification notification)
 	{
-		float num = RuntimeServices.UnboxSingle(notification.data);
-		playerTank.diamond = playerTank.diamond + num;
+		float count = RuntimeServices.UnboxSingle(notification.data);
+		playerTank.diamond = playerTank.diamond + count;
 		bShowMsg = true;
-		msgStr = GameData.T_GetDiamonds1 + num + GameData.T_GetDiamonds2;
+		msgStr = GameData.T_GetDiamonds1 + count + GameData.T_GetDiamonds2;
 		PreviewLabs.PlayerPrefs.SetFloat("diamond", playerTank.diamond);
 		PreviewLabs.PlayerPrefs.Flush();
 	}
 	
 	public virtual void AddArmorBullet(Notification notification)
 	{
-		float num = RuntimeServices.UnboxSingle(notification.data);
-		armorBullet2.count = armorBullet2.count + num;
+		float count = RuntimeServices.UnboxSingle(notification.data);
+		armorBullet2.count = armorBullet2.count + count;
 	}
 	
 	public virtual void AddPointsByAD(string points)
 	{
 		setJihuo();
-		int num = int.Parse(points);
-		playerTank.diamond = playerTank.diamond + num * 3;
+		int pointCount = int.Parse(points);
+		playerTank.diamond = playerTank.diamond + pointCount * 3;
 		setDiamond(playerTank.diamond);
 		bShowMsg = true;
-		msgStr = GameData.T_GetDiamonds3 + (num * 3) + GameData.T_GetDiamonds2;
+		msgStr = GameData.T_GetDiamonds3 + (pointCount * 3) + GameData.T_GetDiamonds2;
 	}
 	
 	public virtual void ShowMsg()
@@ -474,31 +456,31 @@ public class Game : MonoBehaviour
 	public virtual void AddDimandsByZFB(string indexStr)
 	{
 		setJihuo();
-		int num = int.Parse(indexStr);
-		int num1 = 0;
-		if (num == 0)
+		int index = int.Parse(indexStr);
+		int diamonds = 0;
+		if (index == 0)
 		{
-			num1 = 5000;
+			diamonds = 5000;
 		}
-		else if (num == 1)
+		else if (index == 1)
 		{
-			num1 = 12000;
+			diamonds = 12000;
 		}
-		else if (num == 2)
+		else if (index == 2)
 		{
-			num1 = 26000;
+			diamonds = 26000;
 		}
-		else if (num == 3)
+		else if (index == 3)
 		{
-			num1 = 60000;
+			diamonds = 60000;
 		}
-		else if (num == 4)
+		else if (index == 4)
 		{
-			num1 = 150000;
+			diamonds = 150000;
 		}
-		playerTank.diamond = playerTank.diamond + num1;
+		playerTank.diamond = playerTank.diamond + diamonds;
 		bShowMsg = true;
-		msgStr = "获得" + num1 + "颗钻石";
+		msgStr = "获得" + diamonds + "颗钻石";
 		setDiamond(playerTank.diamond);
 	}
 	
@@ -606,40 +588,39 @@ public class Game : MonoBehaviour
 	
 	public static void setBulletCount(float count, float index)
 	{
-		float num = index;
-		if (num == 0f)
+		if (index == 0f)
 		{
 			setNormalBullet(count);
 		}
-		else if (num == 1f)
+		else if (index == 1f)
 		{
 			setArmorBullet1(count);
 		}
-		else if (num == 2f)
+		else if (index == 2f)
 		{
 			setArmorBullet2(count);
 		}
-		else if (num == 3f)
+		else if (index == 3f)
 		{
 			setArmorBullet3(count);
 		}
-		else if (num == 4f)
+		else if (index == 4f)
 		{
 			setCorrosionBullet1(count);
 		}
-		else if (num == 5f)
+		else if (index == 5f)
 		{
 			setCorrosionBullet2(count);
 		}
-		else if (num == 6f)
+		else if (index == 6f)
 		{
 			setCorrosionBullet3(count);
 		}
-		else if (num == 7f)
+		else if (index == 7f)
 		{
 			setSlowDownBullet1(count);
 		}
-		else if (num == 8f)
+		else if (index == 8f)
 		{
 			setSlowDownBullet2(count);
 		}
