@@ -586,7 +586,7 @@ public class Player : MonoBehaviour {
 			GUI.DrawTexture(new Rect(playerHPBGX, playerHPBGY, playerHPBGWidth, playerHPBGHeight), playerHPBGTexture);
 			
 			// 绘制生命值
-			GUI.DrawTexture(new Rect(playerHPX, playerHPY, (playerHPWidth*((PlayerTankMode)Game.playerTank).lifeValue / 100), playerHPHeight), playerHPTexture);
+			GUI.DrawTexture(new Rect(playerHPX, playerHPY, (playerHPWidth*Game.playerTank.lifeValue / 100), playerHPHeight), playerHPTexture);
 			
 			// Icon--Props
 			GUI.DrawTexture(new Rect(packageIconX, packageIconY, iconWidth, iconHeight), packageIconTexture);
@@ -609,7 +609,7 @@ public class Player : MonoBehaviour {
 			Texture curBullteTypeIcon = null;
 			
 			// 当前使用的子弹类型图标
-			switch (((Props)Game.propsArray[(int)Game.curUsedPropIndex]).propsType) {
+			switch (Game.propsArray[(int)Game.curUsedPropIndex].propsType) {
 				case PropsType.NORMALBULLET:
 					curBullteTypeIcon = normalBulletTexture;
 					break;
@@ -639,10 +639,10 @@ public class Player : MonoBehaviour {
 			GUI.Label(new Rect(enemyCountX + enemyCountW + 2, enemyCountY, scoreWidth, scoreHeight), (String.Empty+(Game.totalTanksOneLevel - Game.killedTanksCount)), leftUpperStyleGreen);
 			
 			// 绘制当前选中的子弹个数的文本
-			GUI.Label(new Rect(bulletTypeUsingX + bulletTextureW + 2, bulletTypeUsingY, scoreWidth, scoreHeight), (String.Empty+((Props)Game.propsArray[(int)Game.curUsedPropIndex]).count), leftUpperStyleGreen);	
+			GUI.Label(new Rect(bulletTypeUsingX + bulletTextureW + 2, bulletTypeUsingY, scoreWidth, scoreHeight), (String.Empty+Game.propsArray[(int)Game.curUsedPropIndex].count), leftUpperStyleGreen);	
 			
 			// 绘制钻石数量
-			GUI.Label(new Rect(diamondX + diamondWidth + 2, scoreY, scoreWidth, scoreHeight), (String.Empty+((PlayerTankMode)Game.playerTank).diamond), leftUpperStyleGreen);
+			GUI.Label(new Rect(diamondX + diamondWidth + 2, scoreY, scoreWidth, scoreHeight), (String.Empty+Game.playerTank.diamond), leftUpperStyleGreen);
 			
 			
 			// 绘制按钮区域--包裹按钮
@@ -745,8 +745,8 @@ public class Player : MonoBehaviour {
 		Rect bulletRectTmp = new Rect();
 		
 		int index = 0;
-		for (int i = 0; i < ((Props[])Game.propsArray).Length; i++) {
-			if (((Props)Game.propsArray[i]).count <= 0) {
+		for (int i = 0; i < Game.propsArray.Length; i++) {
+			if (Game.propsArray[i].count <= 0) {
 				continue;
 			}
 			
@@ -756,7 +756,7 @@ public class Player : MonoBehaviour {
 			
 			// 确定子弹类型图标
 			Texture curBullteTypeIcon = null;
-			switch (((Props)Game.propsArray[i]).propsType) {
+			switch (Game.propsArray[i].propsType) {
 				case PropsType.NORMALBULLET:
 					curBullteTypeIcon = normalBulletTexture;
 					break;
@@ -784,12 +784,12 @@ public class Player : MonoBehaviour {
 			bulletRectTmp.y += index * listItemHeight;
 			
 			// 绘制子弹名称
-			GUI.Label(bulletRectTmp, ((Props)Game.propsArray[i]).name, mystyle);
+			GUI.Label(bulletRectTmp, Game.propsArray[i].name, mystyle);
 			
 			// 子弹数量矩形区域
 			bulletRectTmp = bulletCountRect;
 			bulletRectTmp.y += index * listItemHeight;
-			GUI.Label(bulletRectTmp, (GameData.T_Count + ((Props)Game.propsArray[i]).count), middleCenterStyleRed);
+			GUI.Label(bulletRectTmp, (GameData.T_Count + Game.propsArray[i].count), middleCenterStyleRed);
 			
 			// 使用按钮矩形区域
 			bulletRectTmp = useButtonRect;
@@ -831,14 +831,13 @@ public class Player : MonoBehaviour {
 		// Label--Buy
 		GUI.Label(buyLabel, GameData.T_Buy, mystyle);
 			
-		string buyMessage = null;
 		int number;
 		
 		// 子弹名称
-		buyMessage = ((Props)Game.propsArray[indexOfPropsArray]).name;
+		string buyMessage = Game.propsArray[indexOfPropsArray].name;
 		
 		// 价格
-		buyMessage += (GameData.T_Price + ((Props)Game.propsArray[indexOfPropsArray]).price);
+		buyMessage += (GameData.T_Price + Game.propsArray[indexOfPropsArray].price);
 		
 		// 显示购买子弹名称与价格
 		GUI.Label(buyPropsNameLabel, buyMessage, leftMiddleStyle);
@@ -852,16 +851,16 @@ public class Player : MonoBehaviour {
 			try {
 				number = int.Parse(count);
 				if (number > 0) {
-					if (((Props)Game.propsArray[indexOfPropsArray]).price * number > ((PlayerTankMode)Game.playerTank).diamond) {
+					if (Game.propsArray[indexOfPropsArray].price * number > Game.playerTank.diamond) {
 						message = GameData.T_DiamondsNotEnough;
 					} else {
-						((PlayerTankMode)Game.playerTank).diamond -= ((Props)Game.propsArray[indexOfPropsArray]).price * number;
-						((Props)Game.propsArray[indexOfPropsArray]).count += number;
+						Game.playerTank.diamond -= Game.propsArray[indexOfPropsArray].price * number;
+						Game.propsArray[indexOfPropsArray].count += number;
 						
-						message += (GameData.T_Consume + (((Props)Game.propsArray[indexOfPropsArray]).price * number) + GameData.T_Diamond);
+						message += (GameData.T_Consume + (Game.propsArray[indexOfPropsArray].price * number) + GameData.T_Diamond);
 						
-						Game.setBulletCount(((Props)Game.propsArray[indexOfPropsArray]).count, indexOfPropsArray);
-						Game.setDiamond(((PlayerTankMode)Game.playerTank).diamond);
+						Game.setBulletCount(Game.propsArray[indexOfPropsArray].count, indexOfPropsArray);
+						Game.setDiamond(Game.playerTank.diamond);
 					}
 				} else {
 					message = GameData.T_InputGreater;
@@ -878,11 +877,11 @@ public class Player : MonoBehaviour {
 		}
 					
 		// 购买Props文本
-		GUI.Label(buyTextArea, ((Props)Game.propsArray[indexOfPropsArray]).desc, leftMiddleStyleRed);	
+		GUI.Label(buyTextArea, Game.propsArray[indexOfPropsArray].desc, leftMiddleStyleRed);	
 		
 		// 购买界面的钻石
 		GUI.DrawTexture(buyDiamondRect, diamondTexture);
-		GUI.Label(buyDiamondRemandingLabel, (String.Empty+((PlayerTankMode)Game.playerTank).diamond), leftMiddleStyleGreen);
+		GUI.Label(buyDiamondRemandingLabel, (String.Empty+Game.playerTank.diamond), leftMiddleStyleGreen);
 
 		GUI.EndGroup();
 	}
@@ -945,8 +944,7 @@ public class Player : MonoBehaviour {
 				NotificationCenter.DefaultCenter().PostNotification(this, "PlayClickButton");
 				
 				PreviewLabs.Unity3dAndroid.ShowAllAds();
-				Game gameTmp = null;
-				gameTmp = ((Game)GameObject.Find("Game").GetComponent(typeof(Game)));
+				Game gameTmp = (Game)GameObject.Find("Game").GetComponent(typeof(Game));
 				gameTmp.AddPointsByAD("33");
 			}
 
@@ -1034,7 +1032,7 @@ public class Player : MonoBehaviour {
 				PreviewLabs.Unity3dAndroid.openZFB();
 			}
 		} else {	// 购买子弹和道具
-			for (int i = 0; i < ((Props[])Game.propsArray).Length; i++) {
+			for (int i = 0; i < Game.propsArray.Length; i++) {
 				// 道具类型图标区域
 				tmpRect = shopBulletIconRect;
 				tmpRect.y += i * listShopItemHeight;
@@ -1042,7 +1040,7 @@ public class Player : MonoBehaviour {
 				
 				// 绘制道具类型图标
 				Texture curBullteTypeIcon = null;
-				switch (((Props)Game.propsArray[i]).propsType) {
+				switch (Game.propsArray[i].propsType) {
 					case PropsType.NORMALBULLET:
 						curBullteTypeIcon = normalBulletTexture;
 						break;
@@ -1070,8 +1068,8 @@ public class Player : MonoBehaviour {
 				tmpRect.y += i * listShopItemHeight;
 				
 				// 显示道具名称及价格
-				string message = ((Props)Game.propsArray[i]).name;
-				message += (GameData.T_Price + ((Props)Game.propsArray[i]).price);
+				string message = Game.propsArray[i].name;
+				message += (GameData.T_Price + Game.propsArray[i].price);
 				GUI.Label(tmpRect, message, middleCenterStyleRed);
 				
 				// 道具购买按钮
@@ -1094,14 +1092,14 @@ public class Player : MonoBehaviour {
 		// 剩余钻石图标
 		GUI.DrawTexture(shopDiamondRemaining, diamondTexture);
 
-		GUI.Label(shopDiamondCount, String.Empty+((PlayerTankMode)Game.playerTank).diamond, leftMiddleStyleGreen);
+		GUI.Label(shopDiamondCount, String.Empty+Game.playerTank.diamond, leftMiddleStyleGreen);
 		
 		GUI.EndGroup();
 	}
 	
 	public void DoMyWindow5 (int windowID) {
 		// 将钻石剩余个数写到文本上
-		GUI.Label(new Rect(10,20,50,30), String.Empty+((PlayerTankMode)Game.playerTank).diamond);
+		GUI.Label(new Rect(10,20,50,30), String.Empty+Game.playerTank.diamond);
 	}
 	
 	public void DoMyWindow4 (int windowID) {
@@ -1114,7 +1112,7 @@ public class Player : MonoBehaviour {
 	
 	public void DoMyWindow2 (int windowID) {
 		// 坦克属性
-		PlayerTankMode playerPropertiesTmp = ((PlayerTankMode)Game.playerTank);
+		PlayerTankMode playerPropertiesTmp = Game.playerTank;
 		
 		// 生命值
 		GUI.Label(new Rect(10,20,50,30), String.Empty+playerPropertiesTmp.lifeValue);
@@ -1139,14 +1137,13 @@ public class Player : MonoBehaviour {
 		GUI.Label(playerLabel, GameData.T_PlayProperty, mystyle);
 
 		// 玩家属性列表
-		PlayerTankMode playerTmp = ((PlayerTankMode)Game.playerTank);
+		PlayerTankMode playerTmp = Game.playerTank;
 		
 		// 攻击力
 		GUI.Label(playerPropertiesListRect, GameData.T_Force+playerTmp.attackForce, leftUpperStyleWhite);
 		
 		// 发射时间间隔
-		Rect playerPropertiesListRectTmp = new Rect();
-		playerPropertiesListRectTmp = playerPropertiesListRect;
+		Rect playerPropertiesListRectTmp = playerPropertiesListRect;
 		playerPropertiesListRectTmp.y += playerPropertiesListRect.height;
 		GUI.Label(playerPropertiesListRectTmp, GameData.T_ShootTime+playerTmp.attackSpeed+" s", leftUpperStyleWhite);
 		
@@ -1163,8 +1160,7 @@ public class Player : MonoBehaviour {
 		GUI.Label(playerPropertiesListRectTmp, GameData.T_LifeValue+playerTmp.lifeValue, leftUpperStyleWhite);
 	
 		// 升级按钮
-		Rect addPropertiesRectTmp = new Rect();
-		addPropertiesRectTmp = addPropertiesRect;
+		Rect addPropertiesRectTmp = addPropertiesRect;
 		for (int i = 0; i < 4; i++) {
 			// 升级按钮
 			if (GUI.Button(addPropertiesRectTmp, "+")) {
@@ -1173,7 +1169,7 @@ public class Player : MonoBehaviour {
 				bShowInputDialog = true;
 				UpPropertyIndex = i;
 				
-				switch ((int) i) {
+				switch (i) {
 					case 0:
 						UPPropertyMsg = GameData.T_ForceDesc;
 						break;
@@ -1209,7 +1205,7 @@ public class Player : MonoBehaviour {
 				try{
 					int consumedDiamondTmp = int.Parse(diamondCount);
 					if (consumedDiamondTmp > 0) {
-						if (consumedDiamondTmp <= ((PlayerTankMode)Game.playerTank).diamond) {
+						if (consumedDiamondTmp <= Game.playerTank.diamond) {
 							switch ((int) UpPropertyIndex) {
 								// 更新攻击力
 								case 0:
@@ -1300,7 +1296,7 @@ public class Player : MonoBehaviour {
 		}
 
 		GUI.DrawTexture(playerDiamondRect, diamondTexture);
-		GUI.Label(playerDiamondRemandingLabel, String.Empty+((PlayerTankMode)Game.playerTank).diamond, leftMiddleStyle);
+		GUI.Label(playerDiamondRemandingLabel, String.Empty+Game.playerTank.diamond, leftMiddleStyle);
 		
 		GUI.EndGroup();
 	}
