@@ -73,18 +73,18 @@ public class MainMenu : MonoBehaviour
 		{
 			this.bInvalidPackage = true;
 		}
-		this.ScaleX = (float)Screen.width / 800f;
-		this.ScaleY = (float)Screen.height / 480f;
+		this.ScaleX = Screen.width / 800f;
+		this.ScaleY = Screen.height / 480f;
 		this.startRect.x = this.startRect.x * this.ScaleX;
 		this.startRect.y = this.startRect.y * this.ScaleY;
-		this.startRect.width = (float)this.startTexture.width * this.ScaleX;
-		this.startRect.height = (float)this.startTexture.height * this.ScaleY;
+		this.startRect.width = this.startTexture.width * this.ScaleX;
+		this.startRect.height = this.startTexture.height * this.ScaleY;
 		this.V *= this.ScaleY;
 		this.L *= this.ScaleX;
-		this.playerPropertiesRect.width = (float)this.playerPropertiesTexture.width * this.ScaleX;
-		this.playerPropertiesRect.height = (float)this.playerPropertiesTexture.height * this.ScaleY;
-		this.playerPropertiesRect.x = (float)Screen.width / 2f - this.playerPropertiesRect.width / 2f;
-		this.playerPropertiesRect.y = (float)Screen.height / 2f - this.playerPropertiesRect.height / 2f;
+		this.playerPropertiesRect.width = this.playerPropertiesTexture.width * this.ScaleX;
+		this.playerPropertiesRect.height = this.playerPropertiesTexture.height * this.ScaleY;
+		this.playerPropertiesRect.x = Screen.width / 2f - this.playerPropertiesRect.width / 2f;
+		this.playerPropertiesRect.y = Screen.height / 2f - this.playerPropertiesRect.height / 2f;
 		this.playerCloseRect.x = this.playerCloseRect.x * this.ScaleX;
 		this.playerCloseRect.y = this.playerCloseRect.y * this.ScaleY;
 		this.playerCloseRect.width = this.playerCloseRect.width * this.ScaleX;
@@ -97,10 +97,10 @@ public class MainMenu : MonoBehaviour
 		this.playerLabel.y = this.playerLabel.y * this.ScaleY;
 		this.playerLabel.width = this.playerLabel.width * this.ScaleX;
 		this.playerLabel.height = this.playerLabel.height * this.ScaleY;
-		this.aboutRect.width = (float)this.aboutTexture.width * this.ScaleX;
-		this.aboutRect.height = (float)this.aboutTexture.height * this.ScaleY;
-		this.aboutRect.x = (float)Screen.width / 2f - this.aboutRect.width / 2f;
-		this.aboutRect.y = (float)Screen.height / 2f - this.aboutRect.height / 2f;
+		this.aboutRect.width = this.aboutTexture.width * this.ScaleX;
+		this.aboutRect.height = this.aboutTexture.height * this.ScaleY;
+		this.aboutRect.x = Screen.width / 2f - this.aboutRect.width / 2f;
+		this.aboutRect.y = Screen.height / 2f - this.aboutRect.height / 2f;
 		this.aboutCloseRect.x = this.aboutCloseRect.x * this.ScaleX;
 		this.aboutCloseRect.y = this.aboutCloseRect.y * this.ScaleY;
 		this.aboutCloseRect.width = this.aboutCloseRect.width * this.ScaleX;
@@ -145,7 +145,7 @@ public class MainMenu : MonoBehaviour
 			GUI.skin = this.mySkin;
 			if (this.graphic.texture)
 			{
-				GUI.DrawTexture(new Rect(this.graphic.offset.x, this.graphic.offset.y, (float)Screen.width, (float)Screen.height), this.graphic.texture, ScaleMode.StretchToFill, true);
+				GUI.DrawTexture(new Rect(this.graphic.offset.x, this.graphic.offset.y, Screen.width, Screen.height), this.graphic.texture, ScaleMode.StretchToFill, true);
 			}
 			GUI.DrawTexture(this.startRect, this.startTexture);
 			GUI.Label(this.startRect, GameData.T_Start, this.middleCenterStyleBlack);
@@ -160,8 +160,7 @@ public class MainMenu : MonoBehaviour
 				Game.bMainMenu = false;
 				Game.bGamePause = false;
 			}
-			Rect rect = default(Rect);
-			rect = this.startRect;
+			Rect rect = this.startRect;
 			rect.x = rect.x - this.L;
 			rect.y = rect.y + (this.V + rect.height);
 			GUI.DrawTexture(rect, this.startTexture);
