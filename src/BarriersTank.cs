@@ -133,8 +133,7 @@ public class BarriersTank : MonoBehaviour
 		public virtual void ShootOne ()
 		{
 				if (Time.time > nextFireTime) {
-						Bullet cloneBullet = null;
-						cloneBullet = (Bullet)Instantiate (bullet, FirePoint.position, FirePoint.rotation);
+						Bullet cloneBullet = (Bullet)Instantiate (bullet, FirePoint.position, FirePoint.rotation);
 						//设置子弹的相关的属性  含有attackForce
 						cloneBullet.attackForce = enemyTank.attackForce;
 						Rigidbody rigidbody = (Rigidbody)cloneBullet.GetComponent ("Rigidbody");
@@ -147,9 +146,9 @@ public class BarriersTank : MonoBehaviour
 		public virtual void MakeMoveDirection ()
 		{
 				if (Vector3.Distance (target.position, transform.position) <= distance) {
-						int angle = (int)Random.Range (0f, 11f);
+						int direction = (int)Random.Range (0f, 11f);
 						Debug.Log (MoveDirection.EAST);
-						switch (angle) {
+						switch (direction) {
 						case 0:  
 								moveDirection = MoveDirection.EAST;       
 								break;

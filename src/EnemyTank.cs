@@ -293,8 +293,7 @@ public class EnemyTank : MonoBehaviour
 		public virtual void ShootOne ()
 		{
 				if (Time.time > nextFireTime) {
-						Bullet cloneBullet = null;
-						cloneBullet = (Bullet)Instantiate (bullet, FirePoint.position, FirePoint.rotation);
+						Bullet cloneBullet = (Bullet)Instantiate (bullet, FirePoint.position, FirePoint.rotation);
 						//设置子弹的相关的属性  含有attackForce
 						cloneBullet.attackForce = enemyTank.attackForce;
 						Rigidbody rigidbody = (Rigidbody)cloneBullet.GetComponent ("Rigidbody");
@@ -311,8 +310,8 @@ public class EnemyTank : MonoBehaviour
 				if (Vector3.Distance (target.position, transform.position) <= distance) {
 						//需要随机获得下一次的方向 
 						//产生随机数
-						int angle = (int)Random.Range (0f, 11f);
-						switch (angle) {
+						int direction = (int)Random.Range (0f, 11f);
+						switch (direction) {
 						case 0:  
 								moveDirection = MoveDirection.EAST;       
 								break;

@@ -63,14 +63,10 @@ public class PlayerTank : MonoBehaviour
 		// and z are zeroed so the tank is set back to its heading.
 		if (Mathf.Abs(transform.rotation.z) >= 0.3f)
 		{
-			int num = 0;
 			Quaternion rotation = transform.rotation;
-			float num2;
-			Quaternion quaternion = (rotation = new Quaternion(rotation.x, rotation.y, num2 = num, rotation.w)); transform.rotation = quaternion;
-			int num3 = 0;
-			Quaternion rotation2 = transform.rotation;
-			float num4;
-			Quaternion quaternion2 = (rotation2 = new Quaternion(num4 = num3, rotation2.y, rotation2.z, rotation2.w)); transform.rotation = quaternion2;
+			transform.rotation = new Quaternion(rotation.x, rotation.y, 0f, rotation.w);
+			rotation = transform.rotation;
+			transform.rotation = new Quaternion(0f, rotation.y, rotation.z, rotation.w);
 		}
 		if (Input.GetKey(KeyCode.W))
 		{
@@ -78,7 +74,7 @@ public class PlayerTank : MonoBehaviour
 			transform.Translate(Vector3.forward * Time.deltaTime * Game.playerTank.MoveSpeed);
 			if (Input.GetKey(KeyCode.A))
 			{
-				transform.Rotate(Vector3.up * Time.deltaTime * (0f - Game.playerTank.RotateSpeed));
+				transform.Rotate(Vector3.up * Time.deltaTime * (-Game.playerTank.RotateSpeed));
 			}
 			else if (Input.GetKey(KeyCode.D))
 			{
@@ -89,10 +85,10 @@ public class PlayerTank : MonoBehaviour
 		}
 		else if (Input.GetKey(KeyCode.S))
 		{
-			transform.Translate(Vector3.forward * Time.deltaTime * (0f - Game.playerTank.MoveSpeed));
+			transform.Translate(Vector3.forward * Time.deltaTime * (-Game.playerTank.MoveSpeed));
 			if (Input.GetKey(KeyCode.A))
 			{
-				transform.Rotate(Vector3.up * Time.deltaTime * (0f - Game.playerTank.RotateSpeed));
+				transform.Rotate(Vector3.up * Time.deltaTime * (-Game.playerTank.RotateSpeed));
 			}
 			else if (Input.GetKey(KeyCode.D))
 			{
@@ -103,7 +99,7 @@ public class PlayerTank : MonoBehaviour
 		}
 		else if (Input.GetKey(KeyCode.A))
 		{
-			transform.Rotate(Vector3.up * Time.deltaTime * (0f - Game.playerTank.RotateSpeed));
+			transform.Rotate(Vector3.up * Time.deltaTime * (-Game.playerTank.RotateSpeed));
 			bMoveForword = false;
 			bRotate = true;
 		}
@@ -132,21 +128,21 @@ public class PlayerTank : MonoBehaviour
 			}
 			else if (position.x < -0.5f)
 			{
-				transform.Rotate(Vector3.up * Time.deltaTime * (0f - Game.playerTank.RotateSpeed));
+				transform.Rotate(Vector3.up * Time.deltaTime * (-Game.playerTank.RotateSpeed));
 			}
 			bMoveForword = true;
 			bRotate = false;
 		}
 		else if (position.y < -0.5f)
 		{
-			transform.Translate(Vector3.forward * Time.deltaTime * (0f - Game.playerTank.MoveSpeed));
+			transform.Translate(Vector3.forward * Time.deltaTime * (-Game.playerTank.MoveSpeed));
 			if (position.x > 0.5f)
 			{
 				transform.Rotate(Vector3.up * Time.deltaTime * Game.playerTank.RotateSpeed);
 			}
 			else if (position.x < -0.5f)
 			{
-				transform.Rotate(Vector3.up * Time.deltaTime * (0f - Game.playerTank.RotateSpeed));
+				transform.Rotate(Vector3.up * Time.deltaTime * (-Game.playerTank.RotateSpeed));
 			}
 			bMoveForword = true;
 			bRotate = false;
@@ -159,7 +155,7 @@ public class PlayerTank : MonoBehaviour
 		}
 		else if (position.x < -0.5f)
 		{
-			transform.Rotate(Vector3.up * Time.deltaTime * (0f - Game.playerTank.RotateSpeed));
+			transform.Rotate(Vector3.up * Time.deltaTime * (-Game.playerTank.RotateSpeed));
 			bMoveForword = false;
 			bRotate = true;
 		}

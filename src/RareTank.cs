@@ -80,10 +80,7 @@ public class RareTank : MonoBehaviour
 	/// </summary>
 	public virtual void ApplyDamage(float attackForce)
 	{
-		if (attackForce == -1f)
-		{
-		}
-		else
+		if (attackForce != -1f)
 		{
 			enemyTank.lifeValue -= attackForce * 25 / enemyTank.defense;
 		}
@@ -97,7 +94,7 @@ public class RareTank : MonoBehaviour
 				NotificationCenter.DefaultCenter().PostNotification(this, "GoNextLevel");
 			}
 		}
-		UnityEngine.Debug.Log(Boo.Lang.Runtime.RuntimeServices.op_Addition("EnemyTank js enemyTank.lifeValue :", enemyTank.lifeValue));
+		UnityEngine.Debug.Log("EnemyTank js enemyTank.lifeValue :" + enemyTank.lifeValue);
 	}
 
 	/// <summary>
@@ -106,90 +103,64 @@ public class RareTank : MonoBehaviour
 	/// </summary>
 	public virtual void Move()
 	{
-		Vector3 vector = default(Vector3);
-		MoveDirection moveDirection = this.moveDirection;
-		Quaternion quaternion;
+		Vector3 targetPoint;
 		if (moveDirection == MoveDirection.EAST)
 		{
-			float x = target.position.x + 50f;
-			float y = target.position.y;
-			Vector3 position = target.position;
-			vector = new Vector3(x, y, position.z);
+			targetPoint = new Vector3(target.position.x + 50f, target.position.y, target.position.z);
 		}
 		else if (moveDirection == MoveDirection.SOUTH)
 		{
-			float x2 = target.position.x;
-			float y2 = target.position.y;
-			Vector3 position2 = target.position;
-			vector = new Vector3(x2, y2, position2.z - 50f);
+			targetPoint = new Vector3(target.position.x, target.position.y, target.position.z - 50f);
 		}
 		else if (moveDirection == MoveDirection.WEST)
 		{
-			float x3 = target.position.x - 50f;
-			float y3 = target.position.y;
-			Vector3 position3 = target.position;
-			vector = new Vector3(x3, y3, position3.z);
+			targetPoint = new Vector3(target.position.x - 50f, target.position.y, target.position.z);
 		}
 		else if (moveDirection == MoveDirection.NORTH)
 		{
-			float x4 = target.position.x;
-			float y4 = target.position.y;
-			Vector3 position4 = target.position;
-			vector = new Vector3(x4, y4, position4.z + 50f);
+			targetPoint = new Vector3(target.position.x, target.position.y, target.position.z + 50f);
 		}
 		else if (moveDirection == MoveDirection.ES)
 		{
-			float x5 = target.position.x + 50f;
-			float y5 = target.position.y;
-			Vector3 position5 = target.position;
-			vector = new Vector3(x5, y5, position5.z - 50f);
+			targetPoint = new Vector3(target.position.x + 50f, target.position.y, target.position.z - 50f);
 		}
 		else if (moveDirection == MoveDirection.EN)
 		{
-			float x6 = target.position.x + 50f;
-			float y6 = target.position.y;
-			Vector3 position6 = target.position;
-			vector = new Vector3(x6, y6, position6.z + 50f);
+			targetPoint = new Vector3(target.position.x + 50f, target.position.y, target.position.z + 50f);
 		}
 		else if (moveDirection == MoveDirection.WS)
 		{
-			float x7 = target.position.x - 50f;
-			float y7 = target.position.y;
-			Vector3 position7 = target.position;
-			vector = new Vector3(x7, y7, position7.z - 50f);
+			targetPoint = new Vector3(target.position.x - 50f, target.position.y, target.position.z - 50f);
 		}
 		else if (moveDirection == MoveDirection.WN)
 		{
-			float x8 = target.position.x - 50f;
-			float y8 = target.position.y;
-			Vector3 position8 = target.position;
-			vector = new Vector3(x8, y8, position8.z + 50f);
+			targetPoint = new Vector3(target.position.x - 50f, target.position.y, target.position.z + 50f);
 		}
 		else if (moveDirection == MoveDirection.TARGET)
 		{
-			vector = target.position;
+			targetPoint = target.position;
 		}
 		else
 		{
-			vector = target.position;
+			targetPoint = target.position;
 		}
 		if (eTankState == ETankState.ROTATION)
 		{
-			quaternion = Quaternion.LookRotation(vector - transform.position, Vector3.up);
+			Quaternion targetRotation = Quaternion.LookRotation(targetPoint - transform.position, Vector3.up);
 			// Slerp by deltaTime eases the tank toward the target rotation. The steps shrink as
 			// the tank nears it, so the 5 degree check below is what ends the turn.
-			transform.rotation = Quaternion.Slerp(transform.rotation, quaternion, Time.deltaTime);
-			float num = Vector3.Angle(vector - transform.position, transform.forward);
-			float num2 = Vector3.Angle(target.position - transform.position, transform.forward);
-			if (num2 < 5f)
+			transform.rotation = Quaternion.Slerp(transform.rotation, targetRotation, Time.deltaTime);
+			float angle = Vector3.Angle(targetPoint - transform.position, transform.forward);
+			float angle2 = Vector3.Angle(target.position - transform.position, transform.forward);
+			if (angle2 < 5f)
 			{
 				ShootOne();
 			}
 			// Facing the waypoint ends the turn. For TARGET it fires and goes back to IDLE at
 			// once; otherwise it starts the timed drive.
-			if (num <= 5f)
+			if (angle <= 5f)
 			{
-				if (this.moveDirection == MoveDirection.TARGET)
+				if (moveDirection == MoveDirection.TARGET)
 				{
 					ShootOne();
 					bMakeMoveDirection = true;
@@ -219,60 +190,58 @@ public class RareTank : MonoBehaviour
 	{
 		if (Time.time > nextFireTime)
 		{
-			Bullet bullet = null;
-			bullet = (Bullet)UnityEngine.Object.Instantiate(this.bullet, FirePoint.position, FirePoint.rotation);
+			Bullet cloneBullet = (Bullet)UnityEngine.Object.Instantiate(bullet, FirePoint.position, FirePoint.rotation);
 			// The bullet carries the enemy's attackForce, which later reaches the target's
 			// ApplyDamage.
-			bullet.attackForce = enemyTank.attackForce;
-			Rigidbody component = (Rigidbody)bullet.GetComponent("Rigidbody");
+			cloneBullet.attackForce = enemyTank.attackForce;
+			Rigidbody rigidbody = (Rigidbody)cloneBullet.GetComponent("Rigidbody");
 			// Sets a speed of 100 units per second along the tank's forward direction.
-			component.velocity = transform.TransformDirection(Vector3.forward * 100);
+			rigidbody.velocity = transform.TransformDirection(Vector3.forward * 100);
 			nextFireTime = Time.time + fireRate;
 		}
 	}
 
 	public virtual void MakeMoveDirection()
 	{
-		if (!(Vector3.Distance(target.position, transform.position) > (float)distance))
+		if (!(Vector3.Distance(target.position, transform.position) > distance))
 		{
 			// Float Range can return 0 to 11, and the cast truncates. Values above 8 keep the
 			// previous direction but still start a new turn.
-			int num = (int)UnityEngine.Random.Range(0f, 11f);
+			int direction = (int)UnityEngine.Random.Range(0f, 11f);
 			UnityEngine.Debug.Log(MoveDirection.EAST);
-			int num2 = num;
-			if (num2 == 0)
+			if (direction == 0)
 			{
 				moveDirection = MoveDirection.EAST;
 			}
-			else if (num2 == 1)
+			else if (direction == 1)
 			{
 				moveDirection = MoveDirection.SOUTH;
 			}
-			else if (num2 == 2)
+			else if (direction == 2)
 			{
 				moveDirection = MoveDirection.WEST;
 			}
-			else if (num2 == 3)
+			else if (direction == 3)
 			{
 				moveDirection = MoveDirection.NORTH;
 			}
-			else if (num2 == 4)
+			else if (direction == 4)
 			{
 				moveDirection = MoveDirection.ES;
 			}
-			else if (num2 == 5)
+			else if (direction == 5)
 			{
 				moveDirection = MoveDirection.EN;
 			}
-			else if (num2 == 6)
+			else if (direction == 6)
 			{
 				moveDirection = MoveDirection.WS;
 			}
-			else if (num2 == 7)
+			else if (direction == 7)
 			{
 				moveDirection = MoveDirection.WN;
 			}
-			else if (num2 == 8)
+			else if (direction == 8)
 			{
 				moveDirection = MoveDirection.TARGET;
 				UnityEngine.Debug.Log("MoveDirection.TARGET");
