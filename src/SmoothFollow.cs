@@ -28,23 +28,21 @@ public class SmoothFollow : MonoBehaviour
 		{
 			return;
 		}
-		float y = target.eulerAngles.y;
-		float num = target.position.y + height;
-		float y2 = transform.eulerAngles.y;
-		float num2 = transform.position.y;
+		float wantedRotationAngle = target.eulerAngles.y;
+		float wantedHeight = target.position.y + height;
+		float currentRotationAngle = transform.eulerAngles.y;
+		float currentHeight = transform.position.y;
 		// Damping times deltaTime is the fraction of the gap closed each frame. For example, 3 ×
 		// 0.02 closes 6% of the yaw difference per frame.
-		y2 = Mathf.LerpAngle(y2, y, rotationDamping * Time.deltaTime);
-		num2 = Mathf.Lerp(num2, num, heightDamping * Time.deltaTime);
-		Quaternion quaternion = (Quaternion)Quaternion.Euler(0f, y2, 0f);
+		currentRotationAngle = Mathf.LerpAngle(currentRotationAngle, wantedRotationAngle, rotationDamping * Time.deltaTime);
+		currentHeight = Mathf.Lerp(currentHeight, wantedHeight, heightDamping * Time.deltaTime);
+		Quaternion currentRotation = Quaternion.Euler(0f, currentRotationAngle, 0f);
 		transform.position = target.position;
 		// Steps back distance units against the damped yaw. Only the height is then replaced with
 		// the eased value, so the horizontal distance stays exact.
-		transform.position = transform.position - (Vector3)(quaternion * Vector3.forward * distance);
-		float num3 = num2;
+		transform.position = transform.position - currentRotation * Vector3.forward * distance;
 		Vector3 position = transform.position;
-		float num4;
-		Vector3 vector = (position = new Vector3(position.x, num4 = num3, position.z)); transform.position = vector;
+		transform.position = new Vector3(position.x, currentHeight, position.z);
 		transform.LookAt(target);
 	}
 

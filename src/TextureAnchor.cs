@@ -29,24 +29,23 @@ public class TextureAnchor
 	/// </summary>
 	public virtual void update()
 	{
-		Point point = anchorPoint;
-		if (point == Point.TopLeft)
+		if (anchorPoint == Point.TopLeft)
 		{
 			offset = new Vector2(0f, 0f);
 		}
-		else if (point == Point.TopRight)
+		else if (anchorPoint == Point.TopRight)
 		{
 			offset = new Vector2(Screen.width, 0f);
 		}
-		else if (point == Point.BottomLeft)
+		else if (anchorPoint == Point.BottomLeft)
 		{
 			offset = new Vector2(0f, Screen.height);
 		}
-		else if (point == Point.BottomRight)
+		else if (anchorPoint == Point.BottomRight)
 		{
 			offset = new Vector2(Screen.width, Screen.height);
 		}
-		else if (point == Point.Center)
+		else if (anchorPoint == Point.Center)
 		{
 			// Uses integer division. A 1281 × 721 screen gives (640, 360).
 			offset = new Vector2(Screen.width / 2, Screen.height / 2);

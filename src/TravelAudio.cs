@@ -32,7 +32,6 @@ public class TravelAudio : MonoBehaviour
 
 	public virtual IEnumerator PlayMoveSounds()
 	{
-		CharacterController controller = (CharacterController)GetComponent(typeof(CharacterController));
 		while (true)
 		{
 			if (PlayerTank.moveWSAD != MOVEWSAD.MOVENONE)

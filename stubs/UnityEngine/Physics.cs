@@ -23,10 +23,6 @@ namespace UnityEngine
 		public override Bounds bounds { get { return new Bounds(transform.position + center, size); } }
 	}
 
-	public class CharacterController : Collider
-	{
-	}
-
 	public class Collision
 	{
 		public Collider collider { get; internal set; }
